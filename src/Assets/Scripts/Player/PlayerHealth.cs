@@ -55,7 +55,7 @@ public class PlayerHealth : MonoBehaviour
         if (PlayerStats.health <= PlayerStats.initialHealth * 0.3)
         {
             // Red -> Orange
-            barSprite.color = Color.Lerp(new Color32(255, 0, 0, 255), new Color32(255, 124, 0, 255), (PlayerStats.health / PlayerStats.initialHealth) * 0.3f);
+            barSprite.color = Color.Lerp(new Color32(255, 0, 0, 255), new Color32(255, 124, 0, 255), (PlayerStats.health / PlayerStats.initialHealth) / 0.3f);
 
             // Floating text
             ShowFloatingText(damageAmount, Color.red);
@@ -71,7 +71,7 @@ public class PlayerHealth : MonoBehaviour
         else if (PlayerStats.health > PlayerStats.initialHealth * 0.6)
         {
             // Yellow -> Green
-            barSprite.color = Color.Lerp(new Color32(255, 255, 0, 255), new Color32(0, 255, 0, 255), (PlayerStats.health - (PlayerStats.initialHealth * 0.6f)) / (PlayerStats.initialHealth * 0.6f));
+            barSprite.color = Color.Lerp(new Color32(255, 255, 0, 255), new Color32(0, 255, 0, 255), (PlayerStats.health - (PlayerStats.initialHealth * 0.6f)) / (PlayerStats.initialHealth * 0.4f));
 
             // Floating text
             ShowFloatingText(damageAmount, Color.green);
