@@ -11,32 +11,30 @@ public class Scene
     public Scene()
     {
         Engine.Reset();
-        // Entering play mode reloads the statics
-        typeof(PlayerStats).TypeInitializer.Invoke(null, null);
         New("Main Camera", null, "MainCamera").AddComponent<Camera>();
 
         // Prefabs sit under an inactive holder; blank sprites stand for the art
         var prefabs = New("Prefabs");
         prefabs.SetActive(false);
-        var projectile = New("Projectile", prefabs.transform);
+        var projectile = New("Projectile", prefabs);
         projectile.AddComponent<Projectile>();
         Add<SpriteRenderer>(projectile);
-        abilityShotPrefab = New("AbilityShot", prefabs.transform).AddComponent<AbilityShot>();
+        abilityShotPrefab = New("AbilityShot", prefabs).AddComponent<AbilityShot>();
         Add<SpriteRenderer>(abilityShotPrefab.gameObject).sprite = new Sprite();
 
         mainSceneHolder = New("MainSceneHolder");
-        player = New("Player", mainSceneHolder.transform);
-        var hud = New("HUD", mainSceneHolder.transform);
+        player = New("Player", mainSceneHolder);
+        var hud = New("HUD", mainSceneHolder);
         player.AddComponent<Rigidbody2D>();
         player.AddComponent<Movement>();
 
         var shooting = player.AddComponent<Shooting>();
         shooting.mainProjectile = projectile;
-        shooting.shotPoint = New("ShotPoint", player.transform).transform;
+        shooting.shotPoint = New("ShotPoint", player).transform;
         shooting.shotPoint.localPosition = new Vector3(1, 0);
         shooting.cooldown = 0.5f;
         shooting.sprite = new Sprite();
-        shooting.deflectObject = New("Deflect", prefabs.transform);
+        shooting.deflectObject = New("Deflect", prefabs);
         shooting.cooldownIcon = Add<Image>(hud);
         shooting.abilityIcon = Add<Image>(hud);
         shooting.abilityIcon.gameObject.SetActive(false);
@@ -79,25 +77,25 @@ public class Scene
         // After the player, so Shooting sets up the template before the pool copies it
         New("Pool").AddComponent<ObjectPoolingManager>().mainProjectile = projectile;
 
-        enemy = New("Enemy", mainSceneHolder.transform, "Enemy");
+        enemy = New("Enemy", mainSceneHolder, "Enemy");
         enemy.transform.position = new Vector3(5, 0);
         enemy.AddComponent<Collider2D>().isTrigger = true;
         enemy.AddComponent<Enemy>();
-        wall = New("Wall", mainSceneHolder.transform, "Wall");
+        wall = New("Wall", mainSceneHolder, "Wall");
         wall.AddComponent<Collider2D>();
 
         // The mouse over the enemy
         Input.mousePosition = new Vector3(700, 300);
     }
 
-    private static GameObject New(string name, Transform parent = null, string tag = "Untagged")
+    private static GameObject New(string name, GameObject parent = null, string tag = "Untagged")
     {
         var go = new GameObject(name) { tag = tag };
-        go.transform.parent = parent;
+        go.transform.parent = parent?.transform;
         return go;
     }
 
-    private static T Add<T>(GameObject parent) where T : Component, new() => New(typeof(T).Name, parent?.transform).AddComponent<T>();
+    private static T Add<T>(GameObject parent) where T : Component, new() => New(typeof(T).Name, parent).AddComponent<T>();
 
     public static void Play(int frames)
     {

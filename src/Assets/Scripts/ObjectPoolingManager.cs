@@ -20,7 +20,7 @@ public class ObjectPoolingManager : MonoBehaviour
     {
         for (int i = 0; i < amountToPool; i++)
         {
-            var shot = Instantiate(mainProjectile);
+            var shot = Instantiate(mainProjectile, transform.position, Quaternion.identity);
             shot.SetActive(false);
             pooledPlayerShots.Add(shot);
         }
