@@ -11,7 +11,7 @@ public class Player : MonoBehaviour
     // Start is called before the first frame update
     public void Start()
     {
-        defaultRotation.Set(0, 0, 0, 0);
+        defaultRotation.Set(0, 0, 0, 1);
         PlayerStats.shooting = gameObject.GetComponent<Shooting>();
         PlayerStats.playerHealth = gameObject.GetComponent<PlayerHealth>();
         PlayerStats.playerXP = gameObject.GetComponent<XP>();
