@@ -25,7 +25,7 @@ public class Player : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.B))
         {
-            statsScreen.gameObject.GetComponent<Canvas>().enabled = !statsScreen.gameObject.GetComponent<Canvas>().enabled;
+            statsScreen.GetComponent<Canvas>().enabled = !statsScreen.GetComponent<Canvas>().enabled;
             PlayerStats.statManager.UpdateText();
         }
 

@@ -92,7 +92,7 @@ public class Shooting : MonoBehaviour
             float startingAngle = AngleBetweenTwoPoints(direction, Camera.main.ScreenToViewportPoint(Input.mousePosition));
 
             // Spawn at shotpoint position
-            shot.transform.position = shotPoint.transform.position;
+            shot.transform.position = shotPoint.position;
 
             // Rotate the projectile in the direction fired
             shot.transform.rotation = Quaternion.Euler(new Vector3(0, 0, startingAngle + 90));
