@@ -36,8 +36,8 @@ public class Shooting : MonoBehaviour
     void Update()
     {
         // Rotates the sword in the direction of the mouse
-        Vector3 direction = Camera.main.WorldToViewportPoint(transform.position);
-        float startingAngle = AngleBetweenTwoPoints(direction, Camera.main.ScreenToViewportPoint(Input.mousePosition));
+        Vector3 viewportPosition = Camera.main.WorldToViewportPoint(transform.position);
+        float startingAngle = AngleBetweenTwoPoints(viewportPosition, Camera.main.ScreenToViewportPoint(Input.mousePosition));
         transform.rotation = Quaternion.Euler(new Vector3(0, 0, startingAngle + 90));
 
         if (Time.time > nextFire && Input.GetMouseButton(0))
@@ -88,8 +88,8 @@ public class Shooting : MonoBehaviour
         if (shot != null)
         {
             // Rotate it to the players mouse
-            Vector3 direction = Camera.main.WorldToViewportPoint(transform.position);
-            float startingAngle = AngleBetweenTwoPoints(direction, Camera.main.ScreenToViewportPoint(Input.mousePosition));
+            Vector3 viewportPosition = Camera.main.WorldToViewportPoint(transform.position);
+            float startingAngle = AngleBetweenTwoPoints(viewportPosition, Camera.main.ScreenToViewportPoint(Input.mousePosition));
 
             // Spawn at shotpoint position
             shot.transform.position = shotPoint.position;
