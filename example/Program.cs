@@ -1,4 +1,4 @@
-// The start: builds the scene, plays each job with set input and prints what came back.
+// The start: builds the scene, plays each feature with set input and prints what came back.
 using System;
 using UnityEngine;
 

@@ -1,17 +1,17 @@
-// One test a job, through the example's scene; PlayerStats is static, so the tests run one at a time.
+// One test per feature, through the example's scene; PlayerStats is static, so the tests run one at a time.
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class PlayerTests
 {
     private readonly Scene scene = new Scene();
     private PlayerHealth health => scene.player.GetComponent<PlayerHealth>();
     private Shooting shooting => scene.player.GetComponent<Shooting>();
 
-    // A new game: the statics the jobs change start over
-    public JobTests()
+    // A new game: the statics the features change start over
+    public PlayerTests()
     {
         PlayerStats.health = PlayerStats.initialHealth = 100;
         PlayerStats.defence = PlayerStats.xp = PlayerStats.level = 0;
@@ -134,7 +134,7 @@ public class JobTests
         Assert.Equal(5, minimap.orthographicSize);
     }
 
-    // The rules the jobs rest on
+    // The rules the features rest on
 
     [Fact]
     public void Firing()
